@@ -75,4 +75,30 @@ namespace Halo3Map.Film
         /// </summary>
         Blank = 0, Circle, Diamond, Plus, Square, Triangle, VerticalStripe, HorizontalStripe, Cleft, CrissCross, Chalice, EightPointedStar, Star, CowboyHat, ThickStar, Banner, FourDiamonds, Sun, Hexagon, VerticalHexagon, Octagon = 21, Pentagon, InvertedPentagon, RacingStripes, HorizontalStripes, Gradient, HorizontalGradient, Oval, VerticalOval, BluntDiamond, BluntDiamond2, SharpDiamond, SharpDiamond2, Aero, DeltaWing, Asterisk, Blam, Blam2, Shield, Display, Dreamcatcher, BuzzSaw, FourPlots, BallOFire, Cog, Sprocket, FaceMask, FaceMask2,
     }
+
+    public class Spartan
+    {
+        public SpartanHelmet Helmet { get; set; }
+        public SpartanShoulder LeftShoulder { get; set; }
+        public SpartanShoulder RightShoulder { get; set; }
+        public SpartanChest Chest { get; set; }
+    }
+
+    public class Elite
+    {
+        public EliteHelment Helmet { get; set; }
+        public EliteShoulder LeftShoulder { get; set; }
+        public EliteShoulder RightShoulder { get; set; }
+        public EliteChest Chest { get; set; }
+    }
+
+    public class Emblem
+    {
+        public EmblemForeground Foreground { get; set; }
+        public EmblemBackround Backround { get; set; }
+        public Toggle Toggle { get; set; }
+        public Colors EmblemlPrimaryColor { get; set; }
+        public Colors EmblemSecondaryColor { get; set; }
+        public Colors EmblemBackroundColor { get; set; }
+    }
 }

@@ -70,9 +70,9 @@ namespace Halo3Map.Film
             // The stream may have moved since Read, so seek back to this entry first.
             Writer.BaseStream.Position = Offset;
             Writer.WriteUnicodeNoIndent(GamerTag, 16);
-            // Offset + 32 lands on the primary colour byte. The body type byte before it is never
-            // written, so Biped edits are not saved.
-            Writer.BaseStream.Position = Offset + 32;
+            // Offset + 31 lands on the body type byte, right before the primary colour byte.
+            Writer.BaseStream.Position = Offset + 31;
+            Writer.Write((byte)Biped);
             Writer.Write((byte)PrimaryColor);
             Writer.Write((byte)SecondaryColor);
             Writer.Write((byte)DetailColor);
