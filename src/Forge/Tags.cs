@@ -60,11 +60,11 @@ namespace Halo3Map.Forge
                     {
                         for (int i = 0; i < TagCount; i++)
                         {
-                            Reader.ReadStartElement("Tag");
                             Tag Tag = new Tag();
                             Tag.Class = Reader.GetAttribute("Class");
                             Tag.Path = Reader.GetAttribute("Path");
                             Tag.Ident = Convert.ToInt32(Reader.GetAttribute("Ident"));
+                            Reader.ReadStartElement("Tag");
                             Items.Add(Tag);
                         }
                     }
