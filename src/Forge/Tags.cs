@@ -56,10 +56,11 @@ namespace Halo3Map.Forge
                     // The list is created anew for each Map element, so only the last Map
                     // element's tags are kept.
                     Items = new List<Tag>();
-                    while (Reader.Read())
+                    if (Reader.Read())
                     {
                         for (int i = 0; i < TagCount; i++)
                         {
+                            Reader.MoveToContent();
                             Tag Tag = new Tag();
                             Tag.Class = Reader.GetAttribute("Class");
                             Tag.Path = Reader.GetAttribute("Path");
