@@ -10,29 +10,29 @@ namespace Halo3Map.Forge
 {
     public class Tags
     {
-        private XmlTextReader Re;
-        private List<Tag> Ta;
-        private int TaC;
-        private string MaN;
+        private XmlTextReader reader;
+        private List<Tag> items;
+        private int tagCount;
+        private string mapName;
         public XmlTextReader Reader
         {
-            get { return Re; }
-            set { Re = value; }
+            get { return reader; }
+            set { reader = value; }
         }
         public List<Tag> Items
         {
-            get { return Ta; }
-            set { Ta = value; }
+            get { return items; }
+            set { items = value; }
         }
         public int TagCount
         {
-            get { return TaC; }
-            set { TaC = value; }
+            get { return tagCount; }
+            set { tagCount = value; }
         }
         public string MapName
         {
-            get { return MaN; }
-            set { MaN = value; }
+            get { return mapName; }
+            set { mapName = value; }
         }
         /// <summary>
         /// Builds the tag list for one map id. MapID must be one of the ids handled by
@@ -233,29 +233,29 @@ namespace Halo3Map.Forge
     }
     public class Tag
     {
-        private int Ide;
-        private string Pat;
-        private string Cla;
-        private int Ind;
+        private int ident;
+        private string path;
+        private string tagClass;
+        private int tagsIndex;
         public int Ident
         {
-            get { return Ide; }
-            set { Ide = value; }
+            get { return ident; }
+            set { ident = value; }
         }
         public string Path
         {
-            get { return Pat; }
-            set { Pat = value; }
+            get { return path; }
+            set { path = value; }
         }
         public string Class
         {
-            get { return Cla; }
-            set { Cla = value; }
+            get { return tagClass; }
+            set { tagClass = value; }
         }
         public int TagsIndex
         {
-            get { return Ind; }
-            set { Ind = value; }
+            get { return tagsIndex; }
+            set { tagsIndex = value; }
         }
         public Tag()
         {
