@@ -61,8 +61,7 @@ namespace Halo3Map.Headers
                 char current;
                 string name = "";
                 while ((current = Reader.ReadChar()) != '\0')
-                    if (current != '\0')
-                        name += current;
+                    name += current;
                 // An empty name still takes a slot, so list positions keep matching file indices.
                 if (name == "")
                     name = "{idk, it's blank}";
